@@ -1,0 +1,101 @@
+using UnityEngine;
+public class weaponPick2 : MonoBehaviour
+{
+    #region Public member variables.
+
+	public Transform weaponBone;
+
+	[Header("Weapon Settings")]
+	public Weapon weapon;
+	public GameObject pickupEffect;
+
+	public GameObject enemy;
+
+
+	#endregion
+
+	#region Global member variables.
+	GameObject playerinRange;
+	Weapon currentWeapon;
+
+				[Header("Pickup Settings")]
+		public string SFX = string.Empty;
+		public float pickUpRange = 1.0f;
+
+    #endregion
+
+    #region Methods
+    // Use this for initialization
+    void Start()
+	{
+
+    }
+
+
+
+    // Update is called every frame, if the MonoBehaviour is enabled.
+    void LateUpdate()
+    {
+        if (enemy)
+        {
+            float distance = Vector3.Distance(enemy.transform.position, transform.position);
+
+            // playerinRange makes sure ItemInRange and ItemOutOfRange are each sent once per
+            // crossing. At exactly pickUpRange, neither branch fires.
+            if (distance < pickUpRange && playerinRange == null)
+            {
+                playerinRange = enemy;
+                // DontRequireReceiver means no error is raised if the enemy has no handler.
+                enemy.SendMessage("ItemInRange", gameObject, SendMessageOptions.DontRequireReceiver);
+            }
+            else if (distance > pickUpRange && playerinRange != null)
+            {
+                enemy.SendMessage("ItemOutOfRange", gameObject, SendMessageOptions.DontRequireReceiver);
+                playerinRange = null;
+            }
+        }
+    }
+    public void OnPickup(GameObject player)
+    {
+        if (pickupEffect)
+        {
+            GameObject temp = (GameObject)Instantiate(pickupEffect);
+            temp.transform.position = transform.position;
+        }
+
+        // SFX defaults to empty, not null, so PlaySFX is called unless SFX is set to null.
+        if (SFX != null)
+        {
+            GlobalAudioPlayer.PlaySFX(SFX);
+        }
+        GiveWeaponToPlayer(player);
+        Destroy(gameObject);
+    }
+
+    public void GiveWeaponToPlayer(GameObject player)
+	{
+		
+		
+		equipWeapon (weapon);
+
+	}
+
+	public void equipWeapon(Weapon weapon)
+	{
+		currentWeapon = weapon;
+        currentWeapon.damageObject.inflictor = this.gameObject;
+
+        if (weapon.playerHandPrefab != null)
+		{
+			// The hand model is spawned as a child of weaponBone. After the next line,
+			// currentWeapon.playerHandPrefab refers to this spawned copy instead of the prefab.
+			GameObject temp = (GameObject)Instantiate(weapon.playerHandPrefab, weaponBone);
+			
+			currentWeapon.playerHandPrefab = temp;
+		}
+	}//Equip weapon
+
+    
+    #endregion
+
+}
