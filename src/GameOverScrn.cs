@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameOverScrn : MonoBehaviour
+{
+    public void RestartLevel()
+    {
+        Application.LoadLevel(Application.loadedLevel);
+    }
+}

@@ -1,0 +1,5 @@
+public class GlobalScripts
+{
+    public static bool checkfail;
+    public static bool checksucccess;
+}
