@@ -52,7 +52,6 @@ static void Click(string[] words)
 static object Argument(Type type, string arg)
 {
     if (type == typeof(int) && int.TryParse(arg, out int i)) return i;
-    if (type == typeof(float) && float.TryParse(arg, out float f)) return f;
     GameObject o = GameObject.Find(arg);
     if (!o) return null;
     return type == typeof(GameObject) ? o : o.GetComponent(type);

@@ -100,7 +100,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
         internal Component Clone(GameObject owner)
@@ -156,7 +155,6 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static float Distance(Vector3 a, Vector3 b)
         {
             return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
@@ -173,7 +171,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get { return (float)(Engine.step * timeScale); } }
-        public static float time { get { return (float)Engine.now; } }
     }
 
     public static class AudioListener
