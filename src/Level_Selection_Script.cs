@@ -94,11 +94,10 @@ public class Level_Selection_Script : MonoBehaviour
 
         // Float steps of 0.01 may never add up to exactly 1, but fillAmount is clamped to 1, so
         // the bar still lands on 1 after about 100 frames past the point where it would cross.
-        if (Loading_Bar.GetComponent<Image>().fillAmount == 1)
+        if (yes_Load_Level == true && Loading_Bar.GetComponent<Image>().fillAmount == 1)
         {
-            // Clearing the flag here stops later frames from adding to the bar; the check below
-            // still sees 1 on each following frame, so the coroutine can be started again before
-            // the scene load completes.
+            // Clearing the flag here stops later frames from adding to the bar and from starting
+            // the coroutine again before the scene load completes.
             yes_Load_Level = false;
             StartCoroutine("Move_To_Game_Play");
         }

@@ -14,6 +14,7 @@ public class enemyDisableAccess : MonoBehaviour
     void Awake()
     {
         instance = this;
+        Onwake();
     }
     void Onwake()
     {

@@ -76,14 +76,14 @@ public class weaponPick2 : MonoBehaviour
 	{
 		
 		
-		equipWeapon (weapon);
+		equipWeapon (weapon, player);
 
 	}
 
-	public void equipWeapon(Weapon weapon)
+	public void equipWeapon(Weapon weapon, GameObject player)
 	{
 		currentWeapon = weapon;
-        currentWeapon.damageObject.inflictor = this.gameObject;
+        currentWeapon.damageObject.inflictor = player;
 
         if (weapon.playerHandPrefab != null)
 		{

@@ -167,7 +167,7 @@ public class FightTests : SceneTest
         Assert.Equal((1, 1), (receiver.inRange, receiver.outOfRange));
         pickup.OnPickup(PlayerSpawnPoint_627.instance.player);
         Assert.True(On("PickupEffect(Clone)") && !On("WeaponPickup"));
-        Assert.Same(pickup.gameObject, pickup.weapon.damageObject.inflictor);
+        Assert.Same(PlayerSpawnPoint_627.instance.player, pickup.weapon.damageObject.inflictor);
         Assert.Equal("Sword(Clone)", pickup.weapon.playerHandPrefab.name);
         Assert.Same(GameObject.Find("Hand").transform, pickup.weapon.playerHandPrefab.transform.parent);
     }
