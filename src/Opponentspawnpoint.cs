@@ -33,7 +33,7 @@ public class Opponentspawnpoint : MonoBehaviour
                 index = Random.Range(0, Robot.Length);
                  id = index;
                 Debug.Log("Hero" + index);
-                Opponent = Instantiate(Robot[index]) as GameObject;
+                Opponent = Instantiate(Robot[index]);
                 Opponent.transform.position = this.transform.position;
                 HealthBar.instance.OppName();
             }
@@ -41,7 +41,7 @@ public class Opponentspawnpoint : MonoBehaviour
             {
                 Debug.Log("Hero1");
                 index = id;
-                Opponent = Instantiate(Robot[index]) as GameObject;
+                Opponent = Instantiate(Robot[index]);
                 Opponent.transform.position = this.transform.position;
                 HealthBar.instance.OppName();
             }
@@ -55,7 +55,7 @@ public class Opponentspawnpoint : MonoBehaviour
                        index = Random.Range(0, Heros.Length);
                         id = index;
                         Debug.Log("robo");
-                        Opponent = Instantiate(Heros[index]) as GameObject;
+                        Opponent = Instantiate(Heros[index]);
                         Opponent.transform.position = this.transform.position;
                         HealthBar.instance.OppName();
                    }
@@ -63,7 +63,7 @@ public class Opponentspawnpoint : MonoBehaviour
                    {
                         Debug.Log("robo1");
                         index = id;
-                        Opponent = Instantiate(Heros[index]) as GameObject;
+                        Opponent = Instantiate(Heros[index]);
                         Opponent.transform.position = this.transform.position;
                         HealthBar.instance.OppName();
                    }

@@ -59,7 +59,7 @@ public class weaponPick2 : MonoBehaviour
     {
         if (pickupEffect)
         {
-            GameObject temp = (GameObject)Instantiate(pickupEffect);
+            GameObject temp = Instantiate(pickupEffect);
             temp.transform.position = transform.position;
         }
 
@@ -89,7 +89,7 @@ public class weaponPick2 : MonoBehaviour
 		{
 			// The hand model is spawned as a child of weaponBone. After the next line,
 			// currentWeapon.playerHandPrefab refers to this spawned copy instead of the prefab.
-			GameObject temp = (GameObject)Instantiate(weapon.playerHandPrefab, weaponBone);
+			GameObject temp = Instantiate(weapon.playerHandPrefab, weaponBone);
 			
 			currentWeapon.playerHandPrefab = temp;
 		}
