@@ -89,9 +89,7 @@ public class weaponPick2 : MonoBehaviour
 		{
 			// The hand model is spawned as a child of weaponBone. After the next line,
 			// currentWeapon.playerHandPrefab refers to this spawned copy instead of the prefab.
-			GameObject temp = Instantiate(weapon.playerHandPrefab, weaponBone);
-			
-			currentWeapon.playerHandPrefab = temp;
+			currentWeapon.playerHandPrefab = Instantiate(weapon.playerHandPrefab, weaponBone);
 		}
 	}//Equip weapon
 
