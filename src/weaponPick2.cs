@@ -15,7 +15,7 @@ public class weaponPick2 : MonoBehaviour
 	#endregion
 
 	#region Global member variables.
-	GameObject playerinRange;
+	GameObject enemyInRange;
 	Weapon currentWeapon;
 
 				[Header("Pickup Settings")]
@@ -40,18 +40,18 @@ public class weaponPick2 : MonoBehaviour
         {
             float distance = Vector3.Distance(enemy.transform.position, transform.position);
 
-            // playerinRange makes sure ItemInRange and ItemOutOfRange are each sent once per
+            // enemyInRange makes sure ItemInRange and ItemOutOfRange are each sent once per
             // crossing. At exactly pickUpRange, neither branch fires.
-            if (distance < pickUpRange && playerinRange == null)
+            if (distance < pickUpRange && enemyInRange == null)
             {
-                playerinRange = enemy;
+                enemyInRange = enemy;
                 // DontRequireReceiver means no error is raised if the enemy has no handler.
                 enemy.SendMessage("ItemInRange", gameObject, SendMessageOptions.DontRequireReceiver);
             }
-            else if (distance > pickUpRange && playerinRange != null)
+            else if (distance > pickUpRange && enemyInRange != null)
             {
                 enemy.SendMessage("ItemOutOfRange", gameObject, SendMessageOptions.DontRequireReceiver);
-                playerinRange = null;
+                enemyInRange = null;
             }
         }
     }
