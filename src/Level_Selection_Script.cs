@@ -103,14 +103,14 @@ public class Level_Selection_Script : MonoBehaviour
         }
     }
 
-    public void LoadLevel(int x)
+    public void LoadLevel(int level)
     {
         audio_Obj.playButtonClickSound();
         audio_Obj.playMusic(-2);
         audio_Obj.playLoadingSound();
         Loading_Image.SetActive(true);
         // The chosen level number is handed to the gameplay scene through this static field.
-        StaticVariables.MaxLevels = x;
+        StaticVariables.MaxLevels = level;
         // The flag is set only after four seconds, so the bar stays empty while the loading sound
         // plays.
         Invoke("Timer", 4.0f);
